@@ -1,0 +1,20 @@
+using UnityEngine;
+using System;
+
+[Serializable]
+public class EffectData {
+	public bool m_bFoldoutOpen = true;
+	public bool m_bTransformFoldout = true;
+	public float m_fTimeSec;
+	public GameObject m_goEffect;
+	public Vector3 m_goPos = new Vector3(0,0,0);
+	public Vector3 m_goRotation = new Vector3(0,0,0);
+	/// <summary>
+	/// Scale defaults to one so a new entry keeps the effect's size.
+	/// </summary>
+	public Vector3 m_goScale = new Vector3(1,1,1);
+	public bool m_bSortingFoldout = true;
+	public int m_SortingLayerID;
+	public int m_SortingOrder;
+
+}

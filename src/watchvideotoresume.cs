@@ -1,0 +1,64 @@
+using UnityEngine;
+using System.Collections;
+
+public class watchvideotoresume : MonoBehaviour {
+    GameObject postorestart;
+    public GameObject LevelFail;
+    public GameObject GamePanal;
+    public GameObject Liberate;
+    public GameObject Rain;
+    public GameObject Snow;
+    // Use this for initialization
+    void Start () {
+
+    }
+	
+	// Update is called once per frame
+	void Update () {
+      
+    }
+    void OnTriggerEnter(Collider other)
+    {
+        if (other.tag == "watchvideo")
+        {
+            // Remembers the last checkpoint touched; postorestart stays null until one is hit.
+            postorestart = other.gameObject;
+			  Liberate.SetActive(true);
+			StartCoroutine("StopLiberate");
+        }
+    }
+
+    public void restart()
+    {
+        // Kinematic for half a second so physics does not move the car while it is placed.
+        gameObject.GetComponent<Rigidbody>().isKinematic = true;
+
+
+
+            StartCoroutine("Startkinematic");
+        
+        // Needs a checkpoint first, because postorestart is null until one is touched.
+        gameObject.transform.position = postorestart.transform.position;
+        gameObject.transform.rotation = postorestart.transform.rotation;
+        LevelFail.SetActive(false);
+        GamePanal.SetActive(true);
+        // Sets time scale and volume back to 1 whatever they were before.
+        Time.timeScale = 1;
+        AudioListener.volume = 1;
+    
+    }
+   
+   IEnumerator StopLiberate()
+	{
+        yield return new WaitForSeconds(3);
+        Liberate.SetActive(false);
+    }
+
+
+
+    IEnumerator Startkinematic()
+    {
+        yield return new WaitForSeconds(0.5f);
+     this.gameObject.GetComponent<Rigidbody>().isKinematic = false;
+    }
+}
