@@ -28,6 +28,10 @@ public class watchvideo : MonoBehaviour {
             car.GetComponent<watchvideotoresume>().restart();
             video = video + 1;
         }
+        else
+        {
+            exceed.SetActive(true);
+        }
       
     }
 

@@ -2,7 +2,6 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using UnityStandardAssets.Vehicles.Car;
 using UnityEngine.SceneManagement;
 
 
@@ -329,7 +328,7 @@ namespace UnityStandardAssets.Utility
             CheckPause = 1;
             // The slowdown is delayed one second of scaled time, so the car keeps moving at full
             // speed until then.
-            StartCoroutine(DoSlow());
+            StartCoroutine("DoSlow");
         }
 
         IEnumerator DoSlow()
@@ -346,8 +345,8 @@ namespace UnityStandardAssets.Utility
             AudioListener.volume = 1;
             GamePanal.SetActive(true);
             PausePanal.SetActive(false);
-            // If Resume runs within a second of Pause, the pending DoSlow still drops the time
-            // scale to 0.02 afterwards.
+            // A DoSlow still pending from a Pause within the last second is stopped.
+            StopCoroutine("DoSlow");
             Time.timeScale = 1;
         }
 
@@ -379,7 +378,7 @@ namespace UnityStandardAssets.Utility
             Time.timeScale = 1;
             AudioListener.volume = 1;
 
-            if (MenuManager.CheckStage == 16)
+            if (MenuManager.CheckStage == 21)
             {
                 Application.LoadLevel("Loading");
             }
@@ -395,6 +394,7 @@ namespace UnityStandardAssets.Utility
             AudioListener.volume = 0;
             Time.timeScale = 1;
             isSplashShow = true;
+            CheckNext = 1;
 
             Application.LoadLevel("Loading");
         }

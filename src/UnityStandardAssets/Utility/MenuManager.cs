@@ -352,6 +352,7 @@ namespace UnityStandardAssets.Utility
 
         public void FreeCoins()
         {
+            Android_Unity_Ads.m_Android_Unity_Ads.ShiPinShow();
         }
         /// <summary>
         /// Buys the car being shown, if coins allow. Prices match the UnlockCoins labels: 40000,
