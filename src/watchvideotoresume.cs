@@ -8,9 +8,13 @@ public class watchvideotoresume : MonoBehaviour {
     public GameObject Liberate;
     public GameObject Rain;
     public GameObject Snow;
+    Vector3 startPosition;
+    Quaternion startRotation;
     // Use this for initialization
     void Start () {
-
+        // The resume point until a checkpoint is touched.
+        startPosition = transform.position;
+        startRotation = transform.rotation;
     }
 	
 	// Update is called once per frame
@@ -37,9 +41,9 @@ public class watchvideotoresume : MonoBehaviour {
 
             StartCoroutine("Startkinematic");
         
-        // Needs a checkpoint first, because postorestart is null until one is touched.
-        gameObject.transform.position = postorestart.transform.position;
-        gameObject.transform.rotation = postorestart.transform.rotation;
+        // Back to the last checkpoint, or to the start while none has been touched.
+        gameObject.transform.position = postorestart != null ? postorestart.transform.position : startPosition;
+        gameObject.transform.rotation = postorestart != null ? postorestart.transform.rotation : startRotation;
         LevelFail.SetActive(false);
         GamePanal.SetActive(true);
         // Sets time scale and volume back to 1 whatever they were before.

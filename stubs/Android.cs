@@ -7,7 +7,7 @@ using System.Linq;
 
 namespace UnityEngine
 {
-    public class AndroidJavaObject
+    public class AndroidJavaObject : IDisposable
     {
         public static readonly List<string> Calls = new List<string>();
 
@@ -16,6 +16,11 @@ namespace UnityEngine
             string call = methodName + "(" + string.Join(", ", args.Select(a => a.ToString())) + ")";
             Calls.Add(call);
             Console.WriteLine("activity: " + call);
+        }
+
+        // No native reference is held here, so there is nothing to release.
+        public void Dispose()
+        {
         }
     }
 

@@ -20,8 +20,11 @@ public class MenuTests : Play
             Assert.Equal(i == car, Shown("Car" + i));
             Assert.Equal(i == car, Shown("Specs" + i));
         }
-        if (car < 5) Assert.True(Shown("Next" + (car + 1)));
-        if (car > 1) Assert.True(Shown("Back" + (car - 1)));
+        for (int i = 1; i <= 4; i++)
+        {
+            Assert.Equal(i == car, Shown("Next" + (i + 1)));
+            Assert.Equal(i == car - 1, Shown("Back" + i));
+        }
         Assert.Equal(car > 1, Shown("NitroYes"));
         Assert.Equal(car == 1, Shown("NitroNot"));
         if (car > 1) Assert.Equal(Prices[car - 1], Get<Text>("UnlockCoins").text);
@@ -73,6 +76,8 @@ public class MenuTests : Play
             Assert.Equal(car, MenuManager.CheckCarSelection);
             AssertCar(car, car == 1 || car == 4);
         }
+        Run("click MenuManager.Next2Function", "click MenuManager.Back1Function", "wait 0.5");
+        AssertCar(1, true);
     }
 
     [Fact]

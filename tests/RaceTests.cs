@@ -195,7 +195,7 @@ public class RaceTests : Play
     }
 
     [Fact]
-    public void WatchingAVideoResumesAtTheLastCheckpointTwice()
+    public void WatchingAVideoResumesAtTheLastCheckpointOrTheStartTwice()
     {
         Race(2, 1);
         Run("wait 7", "enter Checkpoint1", "enter GameOver", "click watchvideo.Watchvideo");
@@ -215,6 +215,13 @@ public class RaceTests : Play
         AssertBackAt("Car2", "Checkpoint1");
         Run("click GameManager.watchvideo");
         Assert.True(GameManager.watched);
+
+        Race(1, 1);
+        Find("Car1").transform.position = new Vector3(5, 0, 5);
+        Run("enter GameOver", "click watchvideo.Watchvideo");
+        Assert.Equal(Vector3.zero, Find("Car1").transform.position);
+        Assert.False(Shown("FailPanal"));
+        Assert.Equal(1, Time.timeScale);
     }
 
     [Fact]

@@ -442,6 +442,7 @@ namespace UnityStandardAssets.Utility
         IEnumerator ShowSpeed()
         {
             float Sn = 0;
+            int car = CheckCarSelection;
             if (CheckCarSelection == 1)
             {
                 Sn = 0.34f;
@@ -467,9 +468,8 @@ namespace UnityStandardAssets.Utility
                 Sn = 0.84f;
             }
 
-            // A run started before this one keeps going, so two runs can write the same bar at
-            // once until the older one ends.
-            for (float i = 0; i <= Sn; i += 0.05f)
+            // A run stops once another car is picked, so an older run cannot outlast a newer one.
+            for (float i = 0; i <= Sn && car == CheckCarSelection; i += 0.05f)
             {
                 SpeedLimit.GetComponent<Image>().fillAmount = i;
                 yield return new WaitForSeconds(0.01f);
@@ -482,6 +482,7 @@ namespace UnityStandardAssets.Utility
         IEnumerator ShowHandling()
         {
             float Hn = 0;
+            int car = CheckCarSelection;
             if (CheckCarSelection == 1)
             {
                 Hn = 0.24f;
@@ -503,7 +504,7 @@ namespace UnityStandardAssets.Utility
                 Hn = 0.6f;
             }
 
-            for (float i = 0; i <= Hn; i += 0.05f)
+            for (float i = 0; i <= Hn && car == CheckCarSelection; i += 0.05f)
             {
                 HandlingLimit.GetComponent<Image>().fillAmount = i;
                 yield return new WaitForSeconds(0.01f);
@@ -516,6 +517,7 @@ namespace UnityStandardAssets.Utility
         IEnumerator ShowBrake()
         {
             float Bn = 0;
+            int car = CheckCarSelection;
             if (CheckCarSelection == 1)
             {
                 Bn = 0.4f;
@@ -536,7 +538,7 @@ namespace UnityStandardAssets.Utility
             {
                 Bn = 0.5f;
             }
-            for (float i = 0; i <= Bn; i += 0.05f)
+            for (float i = 0; i <= Bn && car == CheckCarSelection; i += 0.05f)
             {
                 BrakeLimit.GetComponent<Image>().fillAmount = i;
                 yield return new WaitForSeconds(0.01f);
@@ -548,6 +550,7 @@ namespace UnityStandardAssets.Utility
         IEnumerator ShowNitroLimit()
         {
             float Nn = 0;
+            int car = CheckCarSelection;
             if (CheckCarSelection == 1)
             {
                 Nn = 0f;
@@ -569,7 +572,7 @@ namespace UnityStandardAssets.Utility
                 Nn = 0.9f;
             }
 
-            for (float i = 0; i <= Nn; i += 0.05f)
+            for (float i = 0; i <= Nn && car == CheckCarSelection; i += 0.05f)
             {
                 NitroLimit.GetComponent<Image>().fillAmount = i;
                 yield return new WaitForSeconds(0.01f);
@@ -666,6 +669,7 @@ namespace UnityStandardAssets.Utility
 
             Next3.SetActive(false);
             Next4.SetActive(true);
+            Back1.SetActive(false);
             Back2.SetActive(true);
             Back3.SetActive(false);
             Next5.SetActive(false);
@@ -706,6 +710,7 @@ namespace UnityStandardAssets.Utility
 
             Next4.SetActive(false);
             Next5.SetActive(true);
+            Back2.SetActive(false);
             Back3.SetActive(true);
             Back4.SetActive(false);
 
@@ -745,6 +750,7 @@ namespace UnityStandardAssets.Utility
             NitroNot.SetActive(false);
 
             Next5.SetActive(false);
+            Back3.SetActive(false);
             Back4.SetActive(true);
 
             carsspecs[4].SetActive(true);

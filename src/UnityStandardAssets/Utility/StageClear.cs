@@ -25,6 +25,7 @@ namespace UnityStandardAssets.Utility
         public Text Reward;
         public GameObject GamePanal, CompletePanal;
         int CoinsCounter;
+        bool Cleared;
 
         /// <summary>
         /// All five secondary cameras and fireworks objects start hidden, so they only appear after
@@ -55,14 +56,14 @@ namespace UnityStandardAssets.Utility
             print("asldkfja;dlkfja;aldksfj");
         }
         /// <summary>
-        /// Nothing guards against a second entry, so a second "Player" contact pays the reward
-        /// again and restarts the sequence.
+        /// Only the first "Player" contact counts, so the reward is paid and the sequence runs once.
         /// </summary>
         void OnTriggerEnter(Collider col)
         {
 
-            if (col.gameObject.tag == "Player")
+            if (col.gameObject.tag == "Player" && !Cleared)
             {
+                Cleared = true;
                 // MenuManager.CheckCarSelection picks which car's engine sound is muted; a value
                 // outside 1..5 mutes none.
                 if (MenuManager.CheckCarSelection ==1)
