@@ -36,7 +36,7 @@ public class ChangeControl : MonoBehaviour
         if (ChangeControll == 0)
         {
 			RCC_Settings.Instance.useAccelerometerForSteering = false;
-			RCC_Settings.Instance.useSteeringWheelForSteering = false;;
+			RCC_Settings.Instance.useSteeringWheelForSteering = false;
             ChangeControll = 1;
         
 

@@ -10,7 +10,7 @@ public class MenuSceneLoader : MonoBehaviour {
         if(m_Go == null)
         {
           // Makes a new copy of the menu prefab each time this object wakes.
-          m_Go = Instantiate(menuUI) as GameObject;
+          m_Go = Instantiate(menuUI);
         }
     }
 }

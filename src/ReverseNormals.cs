@@ -6,7 +6,7 @@ public class ReverseNormals : MonoBehaviour
 	//used for reversing normals on the ground and walls
 	void Start ()
 	{
-		MeshFilter filter = GetComponent(typeof (MeshFilter)) as MeshFilter;
+		MeshFilter filter = GetComponent<MeshFilter>();
 		if (filter != null)
 		{
 			Mesh mesh = filter.mesh;

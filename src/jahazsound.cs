@@ -8,7 +8,6 @@ public class Jahazsound : MonoBehaviour {
     // Use this for initialization
     void Start()
     {
-        AudioSource audioSource = GetComponent<AudioSource>();
     }
 	// Update is called once per frame
 	void Update () {

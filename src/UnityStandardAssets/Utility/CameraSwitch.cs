@@ -25,11 +25,11 @@ namespace UnityStandardAssets.Utility
             if (MenuManager.CheckCarSelection == 1)
             {
                 // The other four are switched off so only the picked car's controller runs.
-                Car1.GetComponent<RCC_CarControllerV3>().enabled = true;
-                Car2.GetComponent<RCC_CarControllerV3>().enabled = false;
-                Car3.GetComponent<RCC_CarControllerV3>().enabled = false;
-                Car4.GetComponent<RCC_CarControllerV3>().enabled = false;
-                Car5.GetComponent<RCC_CarControllerV3>().enabled = false;
+                Car1.enabled = true;
+                Car2.enabled = false;
+                Car3.enabled = false;
+                Car4.enabled = false;
+                Car5.enabled = false;
 
 				// The main camera and the orbit camera are set separately; every branch must point
 				// both at the same car.
@@ -42,11 +42,11 @@ namespace UnityStandardAssets.Utility
 
             if (MenuManager.CheckCarSelection == 2)
             {
-                Car1.GetComponent<RCC_CarControllerV3>().enabled = false;
-                Car2.GetComponent<RCC_CarControllerV3>().enabled = true;
-                Car3.GetComponent<RCC_CarControllerV3>().enabled = false;
-                Car4.GetComponent<RCC_CarControllerV3>().enabled = false;
-                Car5.GetComponent<RCC_CarControllerV3>().enabled = false;
+                Car1.enabled = false;
+                Car2.enabled = true;
+                Car3.enabled = false;
+                Car4.enabled = false;
+                Car5.enabled = false;
 				RCCCam.GetComponent<RCC_CameraOrbit> ().target = Car2.transform;
 				MainCam.playerCar = Car2.transform;
 		
@@ -54,11 +54,11 @@ namespace UnityStandardAssets.Utility
 
             if (MenuManager.CheckCarSelection == 3)
             {
-                Car1.GetComponent<RCC_CarControllerV3>().enabled = false;
-                Car2.GetComponent<RCC_CarControllerV3>().enabled = false;
-                Car3.GetComponent<RCC_CarControllerV3>().enabled = true;
-                Car4.GetComponent<RCC_CarControllerV3>().enabled = false;
-                Car5.GetComponent<RCC_CarControllerV3>().enabled = false;
+                Car1.enabled = false;
+                Car2.enabled = false;
+                Car3.enabled = true;
+                Car4.enabled = false;
+                Car5.enabled = false;
 				RCCCam.GetComponent<RCC_CameraOrbit> ().target = Car3.transform;
 				MainCam.playerCar = Car3.transform;
 			
@@ -66,22 +66,22 @@ namespace UnityStandardAssets.Utility
 
             if (MenuManager.CheckCarSelection == 4)
             {
-                Car1.GetComponent<RCC_CarControllerV3>().enabled = false;
-                Car2.GetComponent<RCC_CarControllerV3>().enabled = false;
-                Car3.GetComponent<RCC_CarControllerV3>().enabled = false;
-                Car4.GetComponent<RCC_CarControllerV3>().enabled = true;
-                Car5.GetComponent<RCC_CarControllerV3>().enabled = false;
+                Car1.enabled = false;
+                Car2.enabled = false;
+                Car3.enabled = false;
+                Car4.enabled = true;
+                Car5.enabled = false;
 				RCCCam.GetComponent<RCC_CameraOrbit> ().target = Car4.transform;
 				MainCam.playerCar = Car4.transform;
 	
 			}
             if (MenuManager.CheckCarSelection == 5)
             {
-                Car1.GetComponent<RCC_CarControllerV3>().enabled = false;
-                Car2.GetComponent<RCC_CarControllerV3>().enabled = false;
-                Car3.GetComponent<RCC_CarControllerV3>().enabled = false;
-                Car4.GetComponent<RCC_CarControllerV3>().enabled = false;
-                Car5.GetComponent<RCC_CarControllerV3>().enabled = true;
+                Car1.enabled = false;
+                Car2.enabled = false;
+                Car3.enabled = false;
+                Car4.enabled = false;
+                Car5.enabled = true;
 				RCCCam.GetComponent<RCC_CameraOrbit> ().target = Car5.transform;
 				MainCam.playerCar = Car5.transform;
 

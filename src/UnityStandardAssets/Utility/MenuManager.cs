@@ -103,9 +103,9 @@ namespace UnityStandardAssets.Utility
             // A missing "Coins" key reads as 0, so a fresh install starts with zero coins.
             TotalCoins.text = "" + PlayerPrefs.GetInt("Coins");
             // Bars start empty so the stat coroutines below fill them up from zero.
-            SpeedLimit.GetComponent<Image>().fillAmount = 0;
-            HandlingLimit.GetComponent<Image>().fillAmount = 0;
-            BrakeLimit.GetComponent<Image>().fillAmount = 0;
+            SpeedLimit.fillAmount = 0;
+            HandlingLimit.fillAmount = 0;
+            BrakeLimit.fillAmount = 0;
 
             Next2.SetActive(false);
             Next3.SetActive(false);
@@ -471,7 +471,7 @@ namespace UnityStandardAssets.Utility
             // A run stops once another car is picked, so an older run cannot outlast a newer one.
             for (float i = 0; i <= Sn && car == CheckCarSelection; i += 0.05f)
             {
-                SpeedLimit.GetComponent<Image>().fillAmount = i;
+                SpeedLimit.fillAmount = i;
                 yield return new WaitForSeconds(0.01f);
             }
 
@@ -506,7 +506,7 @@ namespace UnityStandardAssets.Utility
 
             for (float i = 0; i <= Hn && car == CheckCarSelection; i += 0.05f)
             {
-                HandlingLimit.GetComponent<Image>().fillAmount = i;
+                HandlingLimit.fillAmount = i;
                 yield return new WaitForSeconds(0.01f);
             }
 
@@ -540,7 +540,7 @@ namespace UnityStandardAssets.Utility
             }
             for (float i = 0; i <= Bn && car == CheckCarSelection; i += 0.05f)
             {
-                BrakeLimit.GetComponent<Image>().fillAmount = i;
+                BrakeLimit.fillAmount = i;
                 yield return new WaitForSeconds(0.01f);
             }
         }
@@ -574,7 +574,7 @@ namespace UnityStandardAssets.Utility
 
             for (float i = 0; i <= Nn && car == CheckCarSelection; i += 0.05f)
             {
-                NitroLimit.GetComponent<Image>().fillAmount = i;
+                NitroLimit.fillAmount = i;
                 yield return new WaitForSeconds(0.01f);
             }
 

@@ -317,13 +317,12 @@ namespace UnityStandardAssets.Utility
             yield return new WaitForSeconds(1f);
             MainCamera.SetActive(false);
             SecondaryCamera.SetActive(true);
-            // The repeated GetComponent returns the same Rigidbody; setting it kinematic stops
-            // physics from moving the car.
-            Car1.GetComponent<Rigidbody>().GetComponent<Rigidbody>().isKinematic = true;
-            Car2.GetComponent<Rigidbody>().GetComponent<Rigidbody>().isKinematic = true;
-            Car3.GetComponent<Rigidbody>().GetComponent<Rigidbody>().isKinematic = true;
-            Car4.GetComponent<Rigidbody>().GetComponent<Rigidbody>().isKinematic = true;
-            Car5.GetComponent<Rigidbody>().GetComponent<Rigidbody>().isKinematic = true;
+            // Setting each Rigidbody kinematic stops physics from moving the cars.
+            Car1.GetComponent<Rigidbody>().isKinematic = true;
+            Car2.GetComponent<Rigidbody>().isKinematic = true;
+            Car3.GetComponent<Rigidbody>().isKinematic = true;
+            Car4.GetComponent<Rigidbody>().isKinematic = true;
+            Car5.GetComponent<Rigidbody>().isKinematic = true;
             
             Atishbazi.SetActive(true);
             SecondaryCamera2.SetActive(true);
