@@ -28,12 +28,12 @@ public class CarColliderScript : MonoBehaviour
         {
             print("HeliCopter Actvated . . .");
             CheckHeliActive = 1;
-            StartCoroutine(DestroyGameObject());
+            StartCoroutine(ResetHeliActive());
         }
         if(col.gameObject.tag == "StillHeli")
         {
             CheckHeliActive = 2;
-            StartCoroutine(DestroyGameObject());
+            StartCoroutine(ResetHeliActive());
 
         }
 		if (col.gameObject.tag == "GameOver")
@@ -61,7 +61,7 @@ public class CarColliderScript : MonoBehaviour
     /// <summary>
     /// Waits in scaled time, so at 0.02 speed the 15 second wait lasts 750 real seconds.
     /// </summary>
-    IEnumerator DestroyGameObject()
+    IEnumerator ResetHeliActive()
     {
         if(CheckHeliActive == 2)
         {

@@ -21,12 +21,12 @@ public class slowdown : MonoBehaviour {
 			rcccam.SetActive(false);
 			// WaitForSeconds uses scaled time, so 1.2 seconds at 0.2 scale is six real seconds.
 			Time.timeScale=0.2f;
-			StartCoroutine("GetSpeed");
+			StartCoroutine("RestoreSpeed");
 			
 		}
 			
 	}
-	IEnumerator GetSpeed()
+	IEnumerator RestoreSpeed()
 	{
 		yield return new WaitForSeconds(1.2f);
 		Cam.SetActive(false);

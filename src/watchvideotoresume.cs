@@ -39,7 +39,7 @@ public class watchvideotoresume : MonoBehaviour {
 
 
 
-            StartCoroutine("Startkinematic");
+            StartCoroutine("StopKinematic");
         
         // Back to the last checkpoint, or to the start while none has been touched.
         gameObject.transform.position = postorestart != null ? postorestart.transform.position : startPosition;
@@ -60,7 +60,7 @@ public class watchvideotoresume : MonoBehaviour {
 
 
 
-    IEnumerator Startkinematic()
+    IEnumerator StopKinematic()
     {
         yield return new WaitForSeconds(0.5f);
      this.gameObject.GetComponent<Rigidbody>().isKinematic = false;

@@ -296,12 +296,12 @@ namespace UnityStandardAssets.Utility
 
                 // Runs after the reward is saved, so the coins are kept even if the scene is left
                 // during the wait.
-                WatingFunction();
+                CompleteStage();
             }
            
 
         }
-        void WatingFunction()
+        void CompleteStage()
         {         
             CheckComplete = 1;
             StartCoroutine(PleaseWait());
